@@ -1,0 +1,728 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Data.SqlClient;
+using System.Drawing;
+using System.Drawing.Imaging;
+using DravanoDataAccess;
+public partial class fullandfinalsettlement : System.Web.UI.Page
+{
+    #region PageLoadFields
+
+    DAccess2 da = new DAccess2();
+
+    DAccess2 d2 = new DAccess2();
+
+    Hashtable hat = new Hashtable();
+
+    SqlConnection ssLogConn = new SqlConnection();
+
+    SqlDataAdapter itemAdapter;
+
+    loginIdentity loginIt;
+
+    string Session_College_Id;
+    string Session_User_Id;
+
+    int gridCount = 0;
+
+    string per_EditRight;
+    string per_DeleteCell;
+    string per_Archive;
+    string per_Export;
+    string per_Right;
+    string per_Acedemic;
+
+    PrintMaster pp = new PrintMaster();
+
+    #endregion PageLoadFields
+    #region PageFields
+
+    string StudentSelectedMode = string.Empty;
+
+    string individual_tag = string.Empty;
+
+    volatile int count = 0;
+
+    #endregion PageFields
+
+    #region PageEvents
+
+    [System.Web.Services.WebMethod(EnableSession = true)]
+    [System.Web.Script.Services.ScriptMethod()]
+    public static string[] GetStaffCode(string prefixText)
+    {
+        DAccess2 da = new DAccess2();
+        DataSet ds = new DataSet();
+        Hashtable hat = new Hashtable();
+        string college_code = HttpContext.Current.Session["collegecode"].ToString();
+        string usercode = HttpContext.Current.Session["usercode"].ToString();
+        string singleuser = HttpContext.Current.Session["single_user"].ToString();
+        string group_user = HttpContext.Current.Session["group_code"].ToString();
+
+        List<string> query = new List<string>();
+        string sqlstr = string.Empty;
+
+        // Only when single_user is "False" is the list narrowed to the group code, or to the
+        // user's own code when the group is blank or "0". Any other value adds no user filter at
+        // all.
+        if (singleuser == "False")
+        {
+            if (group_user.ToString().Trim() != "" && group_user.ToString().Trim() != "0")
+            {
+                sqlstr = "and H.user_code in('" + group_user + "')";
+            }
+            else
+            {
+                sqlstr = " and H.user_code in('" + usercode + "')";
+            }
+        }
+
+        // A null prefix becomes empty, and with MinimumPrefixLength 0 that matches every code.
+        // Quotes are doubled so the prefix stays inside its literal. Rows are limited to staff who
+        // have not resigned, are unsettled and are not Consulting. The "--" turns everything after
+        // it into an SQL comment, so the staffprivilege clause has no effect.
+        string name = ("select distinct H.staff_code from staffmaster H,staff_appl_master AM,staff_appliedjobs AJ where AM.appl_id=AJ.appl_no AND H.appl_no=AM.appl_no and  H.staff_code like '" + (prefixText ?? "").Replace("'", "''") + "%' and   H.college_code='" + college_code + "' " + sqlstr + " and isnull(IsResign,'0')='0'    and isnull(resign,'0')='0'  and settled=0 and stftype not in('Consulting')  --and (H.staffcategory in (select category_code from staffprivilege s where s.college_code ='" + college_code + "' and s.usercode='" + usercode + "' and s.category_code=H.staffcategory))  ");
+        ds = da.select_method(name, hat, "Text");
+        // An empty result set yields an empty array, which the extender shows as no suggestions.
+        if (ds.Tables.Count > 0)
+        {
+            foreach (DataRow dr in ds.Tables[0].Rows)
+            {
+                query.Add(Convert.ToString(dr["staff_code"]));
+            }
+        }
+
+        return query.ToArray();
+    }
+    [System.Web.Services.WebMethod(EnableSession = true)]
+    [System.Web.Script.Services.ScriptMethod()]
+    public static string[] GetStaffName(string prefixText)
+    {
+        DAccess2 da = new DAccess2();
+        DataSet ds = new DataSet();
+        Hashtable hat = new Hashtable();
+        string college_code = HttpContext.Current.Session["collegecode"].ToString();
+        string usercode = HttpContext.Current.Session["usercode"].ToString();
+        string singleuser = HttpContext.Current.Session["single_user"].ToString();
+        string group_user = HttpContext.Current.Session["group_code"].ToString();
+        List<string> query = new List<string>();
+        string sqlstr = string.Empty;
+
+        if (singleuser == "False")
+        {
+            if (group_user.ToString().Trim() != "" && group_user.ToString().Trim() != "0")
+            {
+                sqlstr = "and H.user_code in('" + group_user + "')";
+            }
+            else
+            {
+                sqlstr = " and H.user_code in('" + usercode + "')";
+            }
+        }
+        // The same "--" cut applies here, so the category clause after it is ignored.
+        string name = ("select distinct H.staff_name from staffmaster H,staff_appl_master AM,staff_appliedjobs AJ where AM.appl_id=AJ.appl_no AND H.appl_no=AM.appl_no and   H.staff_name like '" + (prefixText ?? "").Replace("'", "''") + "%' and  H.college_code='" + college_code + "' " + sqlstr + " and isnull(IsResign,'0')='0'    and isnull(resign,'0')='0'  and settled=0 and stftype not in('Consulting') --and (H.staffcategory in (select category_code from staffprivilege s where s.college_code ='" + college_code + "' and s.usercode='" + usercode + "' and s.category_code=H.staffcategory))  ");
+
+        ds = da.select_method(name, hat, "Text");
+        if (ds.Tables.Count > 0)
+        {
+            foreach (DataRow dr in ds.Tables[0].Rows)
+            {
+                query.Add(Convert.ToString(dr["staff_name"]));
+            }
+        }
+
+        return query.ToArray();
+    }
+    /// <summary>
+    /// Runs on every request, including the partial postbacks from the update panels.
+    /// </summary>
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+        this.Form.Attributes.Add("autocomplete", "off");
+
+        // The report-name warning is hidden again on each request, so it shows for one round trip
+        // only.
+        lbl_norec1.Visible = false;
+
+        lbl_norec1.Text = "";
+
+        if (!IsPostBack)
+        {
+
+            // These are plain instance fields, and a new page object is built per request, so they
+            // hold values only for the request that set them.
+            Session_College_Id = Convert.ToString(Session["collegecode"]);
+
+            Session_User_Id = Convert.ToString(Session["UserCode"]);
+
+            PrintMaster p = new PrintMaster();
+        }
+
+        // Any request carrying reload=reload re-reads the session values, whether or not it is a
+        // postback.
+        if (Request.QueryString["reload"] != null && Request.QueryString["reload"].ToString() == "reload")
+        {
+
+            Session_College_Id = Convert.ToString(Session["collegecode"]);
+
+            Session_User_Id = Convert.ToString(Session["UserCode"]);
+
+            PrintMaster p = new PrintMaster();
+
+        }
+    }
+    #endregion PageEvents
+    #region PageMethods
+
+    public void clear_Header_StaffMode()
+    {
+        div1.Visible = false;
+        SelectedGridCellIndex.Value = "-1";
+    }
+    public void clear_Print()
+    {
+        div2.Visible = false;
+    }
+    /// <summary>
+    /// Handles selection in grdfinalsettlement. The grid is a PostBackTrigger, so this runs in a
+    /// full postback, and Response.Redirect can leave the page from inside the update panel.
+    /// </summary>
+    protected void SelectedIndexChanged(object sender, EventArgs e)
+    {
+
+        if (grdfinalsettlement.Rows.Count > 0)
+        {
+            // Every row is reset to white first, so only the newly selected row stays highlighted.
+            for (int i = 0; i < grdfinalsettlement.Rows.Count; i++)
+            {
+
+                ((Label)grdfinalsettlement.Rows[i].FindControl("stfcode")).BackColor = Color.White;
+                ((Label)grdfinalsettlement.Rows[i].FindControl("stfname")).BackColor = Color.White;
+                ((Label)grdfinalsettlement.Rows[i].FindControl("deptname")).BackColor = Color.White;
+                ((Label)grdfinalsettlement.Rows[i].FindControl("designame")).BackColor = Color.White;
+
+            }
+
+            ((Label)grdfinalsettlement.SelectedRow.FindControl("stfcode")).BackColor = Color.FromArgb(0x00ffb2);
+            ((Label)grdfinalsettlement.SelectedRow.FindControl("stfname")).BackColor = Color.FromArgb(0x00ffb2);
+            ((Label)grdfinalsettlement.SelectedRow.FindControl("deptname")).BackColor = Color.FromArgb(0x00ffb2);
+            ((Label)grdfinalsettlement.SelectedRow.FindControl("designame")).BackColor = Color.FromArgb(0x00ffb2);
+
+            SelectedGridCellIndex.Value = grdfinalsettlement.SelectedRow.RowIndex.ToString();
+
+            int rowindex = Convert.ToInt32(grdfinalsettlement.SelectedRow.RowIndex);
+
+            Label lblstcode = (Label)grdfinalsettlement.Rows[rowindex].FindControl("stfcode");
+            Label lblstname = (Label)grdfinalsettlement.Rows[rowindex].FindControl("stfname");
+            Label lbldept = (Label)grdfinalsettlement.Rows[rowindex].FindControl("deptname");
+            Label lbldesig = (Label)grdfinalsettlement.Rows[rowindex].FindControl("designame");
+
+
+            string staffcode = lblstcode.Text.Trim();
+            string staffname = lblstname.Text.Trim();
+            string deptname = lbldept.Text.Trim();
+            string designame = lbldesig.Text.Trim();
+            string selectedMonth = ddl_mon.SelectedItem.Value;
+            string selectedYear = ddl_year.SelectedItem.Value;
+            div1.Visible = false;
+            // Session values are written before the redirect because Response.Redirect ends this
+            // request and nothing after it runs. This path stores the name under "staff_name" and
+            // also sets "staff_code".
+            Session["staffcode"] = staffcode;
+
+            Session["staff_name"] = staffname;
+            Session["staff_code"] = staffcode;
+            Session["deptname"] = deptname;
+            Session["designame"] = designame;
+            string url = string.Empty;
+            // Month and year come from the dropdowns as they were at selection time. The staff
+            // code is placed in the query string as it is.
+            url = "fullandfinalsettlementprint.aspx?staffCode=" + staffcode + "&month=" + selectedMonth + "&year=" + selectedYear + "";
+
+            Response.Redirect(url);
+        }
+    }
+
+    protected void OnRowCreated(object sender, GridViewRowEventArgs e)
+    {
+        if (e.Row.RowType == DataControlRowType.Header)
+        {
+            e.Row.Attributes["style"] = "height: 45px; position: absolute;";
+        }
+        // Runs for every row type, header included. Cell 1 is removed, so the old cell 2 becomes
+        // cell 1, and cell 0 is given rowspan 2. Any row with a single cell is left unchanged.
+        if (e.Row.Cells.Count > 1)
+        {
+            e.Row.Cells.RemoveAt(1);
+            e.Row.Cells[0].Attributes.Add("rowspan", "2");
+            e.Row.Cells[0].BackColor = Color.FromArgb(12, 166, 202);
+        }
+
+    }
+
+    protected void grdfinalsettlement_RowDataBound(object sender, GridViewRowEventArgs e)
+    {
+
+        // & binds tighter than ||, so this reads as (DataRow and Normal) or Alternate. Alternate
+        // rows of any row type therefore match too.
+        if (e.Row.RowType == DataControlRowType.DataRow & e.Row.RowState == DataControlRowState.Normal || e.Row.RowState == DataControlRowState.Alternate)
+        {
+            e.Row.Attributes.Add("onmouseover", "this.style.cursor='hand';this.style.textDecoration='none';");
+            e.Row.Attributes.Add("onmouseout", "this.style.textDecoration='none';");
+
+        }
+
+
+
+    }
+    /// <summary>
+    /// Does the same cell removal and rowspan as OnRowCreated, here for grdgenfinalset.
+    /// </summary>
+    protected void OnRowCreated_finalsettlement(object sender, GridViewRowEventArgs e)
+    {
+        if (e.Row.RowType == DataControlRowType.Header)
+        {
+            e.Row.Attributes["style"] = "height: 45px; position: absolute;";
+        }
+        if (e.Row.Cells.Count > 1)
+        {
+            e.Row.Cells.RemoveAt(1);
+            e.Row.Cells[0].Attributes.Add("rowspan", "2");
+            e.Row.Cells[0].BackColor = Color.FromArgb(12, 166, 202);
+        }
+
+    }
+
+    protected void grdgenfinalset_RowDataBound(object sender, GridViewRowEventArgs e)
+    {
+        if (e.Row.RowType == DataControlRowType.DataRow & e.Row.RowState == DataControlRowState.Normal || e.Row.RowState == DataControlRowState.Alternate)
+        {
+            e.Row.Attributes.Add("onmouseover", "this.style.cursor='hand';this.style.textDecoration='none';");
+            e.Row.Attributes.Add("onmouseout", "this.style.textDecoration='none';");
+
+        }
+    }
+    /// <summary>
+    /// Handles selection in grdgenfinalset. Its name label is looked up as "stffname", not
+    /// "stfname". This path stores the name under "staffname" and also stores "stafftype", and it
+    /// sets neither "staff_name" nor "staff_code".
+    /// </summary>
+    protected void SelectedIndexChanged_finalsettlement(object sender, EventArgs e)
+    {
+
+        if (grdgenfinalset.Rows.Count > 0)
+        {
+            for (int i = 0; i < grdgenfinalset.Rows.Count; i++)
+            {
+
+                ((Label)grdgenfinalset.Rows[i].FindControl("stfcode")).BackColor = Color.White;
+                ((Label)grdgenfinalset.Rows[i].FindControl("stffname")).BackColor = Color.White;
+                ((Label)grdgenfinalset.Rows[i].FindControl("deptname")).BackColor = Color.White;
+                ((Label)grdgenfinalset.Rows[i].FindControl("designame")).BackColor = Color.White;
+                ((Label)grdgenfinalset.Rows[i].FindControl("retiredate")).BackColor = Color.White;
+                ((Label)grdgenfinalset.Rows[i].FindControl("stafftype")).BackColor = Color.White;
+
+            }
+
+            ((Label)grdgenfinalset.SelectedRow.FindControl("stfcode")).BackColor = Color.FromArgb(0x00ffb2);
+            ((Label)grdgenfinalset.SelectedRow.FindControl("stffname")).BackColor = Color.FromArgb(0x00ffb2);
+            ((Label)grdgenfinalset.SelectedRow.FindControl("deptname")).BackColor = Color.FromArgb(0x00ffb2);
+            ((Label)grdgenfinalset.SelectedRow.FindControl("designame")).BackColor = Color.FromArgb(0x00ffb2);
+            ((Label)grdgenfinalset.SelectedRow.FindControl("retiredate")).BackColor = Color.FromArgb(0x00ffb2);
+            ((Label)grdgenfinalset.SelectedRow.FindControl("stafftype")).BackColor = Color.FromArgb(0x00ffb2);
+
+            SelectedGridCellIndex.Value = grdgenfinalset.SelectedRow.RowIndex.ToString();
+
+            int rowindex = Convert.ToInt32(grdgenfinalset.SelectedRow.RowIndex);
+
+            Label lblstcode = (Label)grdgenfinalset.Rows[rowindex].FindControl("stfcode");
+            Label lblstname = (Label)grdgenfinalset.Rows[rowindex].FindControl("stffname");
+            Label lbldept = (Label)grdgenfinalset.Rows[rowindex].FindControl("deptname");
+            Label lbldesig = (Label)grdgenfinalset.Rows[rowindex].FindControl("designame");
+            Label lbldate = (Label)grdgenfinalset.Rows[rowindex].FindControl("retiredate");
+            Label lblstafftype = (Label)grdgenfinalset.Rows[rowindex].FindControl("stafftype");
+
+            string staffcode = lblstcode.Text.Trim();
+
+            string staff_name = lblstname.Text.Trim();
+            string department = lbldept.Text.Trim();
+            string designation = lbldesig.Text.Trim();
+            string retiredate = lbldate.Text.Trim();
+            string stafftype = lblstafftype.Text.Trim();
+
+
+            string selectedMonth = ddl_mon.SelectedItem.Value;
+            string selectedYear = ddl_year.SelectedItem.Value;
+
+
+            div2.Visible = false;
+
+            Session["staffcode"] = staffcode;
+            Session["staffname"] = staff_name;
+            Session["deptname"] = department;
+            Session["designame"] = designation;
+            Session["stafftype"] = stafftype;
+            string url = string.Empty;
+            url = "fullandfinalsettlementprint.aspx?staffCode=" + staffcode + "&month=" + selectedMonth + "&year=" + selectedYear + "";
+            Response.Redirect(url);
+        }
+    }
+    #endregion PageMethods
+
+    protected void ddlcollege_Change(object sender, EventArgs e)
+    {
+
+    }
+
+    protected void ddl_mon_Change(object sender, EventArgs e)
+    {
+
+
+    }
+
+    protected void btnClose_Click(object sender, EventArgs e)
+    {
+        popwindow.Visible = false;
+
+    }
+
+    /// <summary>
+    /// Fills the name and designation from the code box, then puts "--Select--" back on any filter
+    /// box left empty.
+    /// </summary>
+    protected void txtstaff_txtchanged(object sender, EventArgs e)
+    {
+        div1.Visible = false;
+
+        div2.Visible = false;
+        string singlestaffcode = txtstaffcode.Text;
+        DataSet getname = new DataSet();
+        if (!string.IsNullOrEmpty(singlestaffcode.Trim()))
+        {
+            // This lookup matches only Consulting staff, which the suggestion list leaves out. If
+            // several rows come back, the first one is used.
+            getname = da.select_method("select staff_name,desig_name from staffmaster a, desig_master b,stafftrans c where a.staff_code  = '" + singlestaffcode.Replace("'", "''") + "' and a.desig_code=b.desig_code and a.staff_code=c.staff_code and stftype='Consulting'", hat, "Text");
+            // When nothing matches, the name and designation boxes keep their earlier text.
+            if (getname.Tables[0].Rows.Count > 0)
+            {
+                txtstaffname.Text = getname.Tables[0].Rows[0]["staff_name"].ToString();
+                txt_desig.Text = getname.Tables[0].Rows[0]["desig_name"].ToString();
+
+            }
+
+        }
+        // Resetting to "--Select--" also clears every item and the Select All box, so the caption
+        // and the ticks stay in step.
+        if (string.IsNullOrEmpty(txt_desig.Text.Trim()))
+        {
+
+            txt_desig.Text = "--Select--";
+
+
+            if (cbl_desig.Items.Count > 0)
+            {
+                for (int row = 0; row < cbl_desig.Items.Count; row++)
+                {
+                    cbl_desig.Items[row].Selected = false;
+
+                    cb_desig.Checked = false;
+                }
+            }
+        }
+
+
+        if (string.IsNullOrEmpty(txt_dept.Text.Trim()))
+        {
+
+            txt_dept.Text = "--Select--";
+
+
+            if (cbl_dept.Items.Count > 0)
+            {
+                for (int row = 0; row < cbl_dept.Items.Count; row++)
+                {
+                    cbl_dept.Items[row].Selected = false;
+
+                    cb_dept.Checked = false;
+                }
+            }
+        }
+
+        if (string.IsNullOrEmpty(txt_staffcat.Text.Trim()))
+        {
+
+            txt_staffcat.Text = "--Select--";
+
+
+            if (cbl_staffcat.Items.Count > 0)
+            {
+                for (int row = 0; row < cbl_staffcat.Items.Count; row++)
+                {
+                    cbl_staffcat.Items[row].Selected = false;
+
+                    cb_staffcat.Checked = false;
+                }
+            }
+        }
+
+        if (string.IsNullOrEmpty(txt_stafftyp.Text.Trim()))
+        {
+
+            txt_stafftyp.Text = "--Select--";
+
+
+            if (cbl_stafftyp.Items.Count > 0)
+            {
+                for (int row = 0; row < cbl_stafftyp.Items.Count; row++)
+                {
+                    cbl_stafftyp.Items[row].Selected = false;
+
+                    cb_stafftyp.Checked = false;
+                }
+            }
+        }
+
+    }
+
+    /// <summary>
+    /// Fills code and designation from the exact staff name. Unlike the code handler, it does not
+    /// hide the grids or reset the filters.
+    /// </summary>
+    protected void txtname_txtchanged(object sender, EventArgs e)
+    {
+        string singlestaffname = txtstaffname.Text;
+        DataSet getname = new DataSet();
+        if (!string.IsNullOrEmpty(singlestaffname.Trim()))
+        {
+            // An exact name match, limited to Consulting staff. When names repeat, the first
+            // returned row wins.
+            getname = da.select_method("select staff_code,desig_name from staffmaster a, desig_master b,stafftrans c where a.staff_name  = '" + singlestaffname.Replace("'", "''") + "' and a.desig_code=b.desig_code and a.staff_code=c.staff_code and stftype='Consulting'", hat, "Text");
+            if (getname.Tables[0].Rows.Count > 0)
+            {
+                txtstaffcode.Text = getname.Tables[0].Rows[0]["staff_code"].ToString();
+                txt_desig.Text = getname.Tables[0].Rows[0]["desig_name"].ToString();
+
+            }
+
+        }
+    }
+
+    protected void btngo_click(object sender, EventArgs e)
+    {
+        div1.Visible = false;
+
+        div2.Visible = false;
+
+    }
+
+    protected void cb_dept_CheckedChanged(Object sende, EventArgs e)
+    {
+        if (cb_dept.Checked == true)
+        {
+            for (int i = 0; i < cbl_dept.Items.Count; i++)
+            {
+                cbl_dept.Items[i].Selected = true;
+            }
+            // The caption shows the total item count, for example Dept(5) when five departments
+            // are listed.
+            txt_dept.Text = "Dept(" + (cbl_dept.Items.Count) + ")";
+
+        }
+        else
+        {
+            for (int i = 0; i < cbl_dept.Items.Count; i++)
+            {
+                cbl_dept.Items[i].Selected = false;
+            }
+            txt_dept.Text = "--Select--";
+
+
+        }
+    }
+
+    /// <summary>
+    /// Rebuilds the caption from what is actually ticked. With nothing ticked it is left empty, not
+    /// "--Select--".
+    /// </summary>
+    protected void cbl_dept_selectedchanged(object sender, EventArgs e)
+    {
+        txt_dept.Text = "";
+        cb_dept.Checked = false;
+        int commcount = 0;
+
+        for (int i = 0; i < cbl_dept.Items.Count; i++)
+        {
+            if (cbl_dept.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+                txt_dept.Text = "Dept(" + commcount.ToString() + ")";
+            }
+        }
+
+        // With an empty list the count is 0, which equals Items.Count, so Select All ends up
+        // checked.
+        if (commcount == cbl_dept.Items.Count)
+        {
+            cb_dept.Checked = true;
+        }
+    }
+
+    protected void cb_desig_CheckedChanged(Object sende, EventArgs e)
+    {
+        if (cb_desig.Checked == true)
+        {
+            for (int i = 0; i < cbl_desig.Items.Count; i++)
+            {
+                cbl_desig.Items[i].Selected = true;
+            }
+            // The caption shows the total count, for example Designation(3).
+            txt_desig.Text = "Designation(" + (cbl_desig.Items.Count) + ")";
+
+        }
+        else
+        {
+            for (int i = 0; i < cbl_desig.Items.Count; i++)
+            {
+                cbl_desig.Items[i].Selected = false;
+            }
+            txt_desig.Text = "--Select--";
+        }
+    }
+
+    protected void cbl_desig_selectedchanged(object sender, EventArgs e)
+    {
+        // With nothing ticked the caption stays empty. An empty list also checks Select All,
+        // because 0 equals 0.
+        txt_desig.Text = "";
+        cb_desig.Checked = false;
+        int commcount = 0;
+
+        for (int i = 0; i < cbl_desig.Items.Count; i++)
+        {
+            if (cbl_desig.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+                txt_desig.Text = "Designation(" + commcount.ToString() + ")";
+            }
+        }
+
+        if (commcount == cbl_desig.Items.Count)
+        {
+            cb_desig.Checked = true;
+        }
+    }
+
+    protected void cb_staffcat_CheckedChanged(Object sende, EventArgs e)
+    {
+        if (cb_staffcat.Checked == true)
+        {
+            for (int i = 0; i < cbl_staffcat.Items.Count; i++)
+            {
+                cbl_staffcat.Items[i].Selected = true;
+            }
+            // The caption shows the total count of categories.
+            txt_staffcat.Text = "Staff Category(" + (cbl_staffcat.Items.Count) + ")";
+
+
+        }
+        else
+        {
+            for (int i = 0; i < cbl_staffcat.Items.Count; i++)
+            {
+                cbl_staffcat.Items[i].Selected = false;
+            }
+            txt_staffcat.Text = "--Select--";
+        }
+    }
+
+    protected void cbl_staffcat_selectedchanged(object sender, EventArgs e)
+    {
+        // The same counting rule as the department list; an empty list checks Select All.
+        txt_staffcat.Text = "";
+        cb_staffcat.Checked = false;
+        int commcount = 0;
+
+        for (int i = 0; i < cbl_staffcat.Items.Count; i++)
+        {
+            if (cbl_staffcat.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+                txt_staffcat.Text = "Staff Category(" + commcount.ToString() + ")";
+            }
+        }
+
+        if (commcount == cbl_staffcat.Items.Count)
+        {
+            cb_staffcat.Checked = true;
+        }
+
+    }
+
+    protected void cb_stafftyp_CheckedChanged(Object sende, EventArgs e)
+    {
+        if (cb_stafftyp.Checked == true)
+        {
+            for (int i = 0; i < cbl_stafftyp.Items.Count; i++)
+            {
+                cbl_stafftyp.Items[i].Selected = true;
+            }
+            // The caption shows the total count of staff types.
+            txt_stafftyp.Text = "Staff Type(" + (cbl_stafftyp.Items.Count) + ")";
+
+        }
+        else
+        {
+            for (int i = 0; i < cbl_stafftyp.Items.Count; i++)
+            {
+                cbl_stafftyp.Items[i].Selected = false;
+            }
+            txt_stafftyp.Text = "--Select--";
+        }
+    }
+
+    protected void cbl_stafftyp_selectedchanged(object sender, EventArgs e)
+    {
+        // The same counting rule as the department list; an empty list checks Select All.
+        txt_stafftyp.Text = "";
+        cb_stafftyp.Checked = false;
+        int commcount = 0;
+
+        for (int i = 0; i < cbl_stafftyp.Items.Count; i++)
+        {
+            if (cbl_stafftyp.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+                txt_stafftyp.Text = "Staff Type(" + commcount.ToString() + ")";
+            }
+        }
+
+        if (commcount == cbl_stafftyp.Items.Count)
+        {
+            cb_stafftyp.Checked = true;
+        }
+    }
+
+    protected void btnExcel1_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            // Exports grdgenfinalset under the name typed in the report box. Any exception is
+            // caught and dropped, so a failed export shows the user nothing.
+            d2.printexcelreport(grdgenfinalset, txtexcelname1.Text);
+        }
+
+        catch (Exception)
+        {
+        }
+    }
+}
