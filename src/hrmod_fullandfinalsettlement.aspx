@@ -286,7 +286,7 @@
                                 onkeypress="display1()" Font-Size="Medium"></asp:TextBox>
                             <asp:FilteredTextBoxExtender ID="FilteredTextBoxExtender9" runat="server" TargetControlID="txtexcelname1"
                                 FilterType="Numbers, LowercaseLetters, UppercaseLetters, Custom" ValidChars="(),.[]_"
-                                InvalidChars="/\">
+                                InvalidChars="\/">
                             </asp:FilteredTextBoxExtender>
                             <asp:Button ID="btnExcel1" runat="server" Font-Bold="true" Font-Names="Book Antiqua"
                                 Font-Size="Medium" Text="Export To Excel" Width="127px" Height="35px" CssClass="textbox textbox1"
