@@ -506,7 +506,7 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
         {
             // An exact name match, limited to Consulting staff. When names repeat, the first
             // returned row wins.
-            getname = da.select_method("select staff_code,desig_name from staffmaster a, desig_master b,stafftrans c where a.staff_name  = '" + singlestaffname.Replace("'", "''") + "' and a.desig_code=b.desig_code and a.staff_code=c.staff_code and stftype='Consulting'", hat, "Text");
+            getname = da.select_method("select a.staff_code,desig_name from staffmaster a, desig_master b,stafftrans c where a.staff_name  = '" + singlestaffname.Replace("'", "''") + "' and a.desig_code=b.desig_code and a.staff_code=c.staff_code and stftype='Consulting'", hat, "Text");
             if (getname.Tables[0].Rows.Count > 0)
             {
                 txtstaffcode.Text = getname.Tables[0].Rows[0]["staff_code"].ToString();

@@ -46,8 +46,8 @@ public class Browser
             new StringContent(body, Encoding.UTF8, "application/json")).Result;
         string json = answer.Content.ReadAsStringAsync().Result;
         Assert.True(answer.IsSuccessStatusCode, json);
-        var d = (object[])new JavaScriptSerializer().Deserialize<Dictionary<string, object>>(json)["d"];
-        return d.Cast<string>().OrderBy(s => s, StringComparer.Ordinal).ToArray();
+        string[] d = new JavaScriptSerializer().Deserialize<Dictionary<string, string[]>>(json)["d"];
+        return d.OrderBy(s => s, StringComparer.Ordinal).ToArray();
     }
 
     /// <summary>

@@ -4,7 +4,7 @@ var act = act || {
     open: {},
 
     // Suggestions: after o.interval ms of typing, POSTs {prefixText} to the page method and lists
-    // at most o.count answers under the box; a pick fills the box and fires its change event.
+    // at most o.count answers under the box; a pick fills the box and leaves it, which fires its change event.
     autoComplete: function (id, o) {
         var box = document.getElementById(id), timer;
         if (!box || !o.enabled) return;
@@ -25,13 +25,12 @@ var act = act || {
                     e.preventDefault();
                     box.value = value;
                     list.style.display = 'none';
-                    box.dispatchEvent(new Event('change'));
+                    box.blur();
                 };
                 list.appendChild(item);
             });
-            list.style.left = box.offsetLeft + 'px';
-            list.style.top = box.offsetTop + box.offsetHeight + 'px';
             list.style.display = items.length ? 'block' : 'none';
+            act.under(list, box);
         }
         box.addEventListener('input', function () {
             clearTimeout(timer);
@@ -58,9 +57,8 @@ var act = act || {
         panel.style.border = '1px solid #999';
         panel.style.overflow = 'auto';
         function place() {
-            panel.style.left = box.offsetLeft + 'px';
-            panel.style.top = box.offsetTop + box.offsetHeight + 'px';
             panel.style.display = act.open[o.popup] ? 'block' : 'none';
+            act.under(panel, box);
         }
         box.onclick = function (e) {
             for (var other in act.open) act.hide(other);
@@ -74,6 +72,15 @@ var act = act || {
             act.clickHides = true;
             document.addEventListener('click', function () { for (var other in act.open) act.hide(other); });
         }
+    },
+
+    // Places the shown, absolutely positioned element right under box.
+    under: function (element, box) {
+        var parent = element.offsetParent, at = box.getBoundingClientRect();
+        if (!parent) return;
+        var origin = parent == document.body ? { left: -window.scrollX, top: -window.scrollY } : parent.getBoundingClientRect();
+        element.style.left = at.left - origin.left + 'px';
+        element.style.top = at.bottom - origin.top + 'px';
     },
 
     hide: function (id) {
