@@ -12,9 +12,27 @@ create table staff_appliedjobs (
     appl_no varchar(20) primary key
 );
 
+create table college_master (
+    college_code varchar(10) primary key,
+    college_name varchar(100) not null
+);
+
+create table dept_master (
+    dept_code varchar(20) primary key,
+    dept_name varchar(100) not null,
+    college_code varchar(10) references college_master
+);
+
 create table desig_master (
     desig_code varchar(20) primary key,
-    desig_name varchar(100) not null
+    desig_name varchar(100) not null,
+    college_code varchar(10) references college_master
+);
+
+create table staffcategory_master (
+    category_code varchar(20) primary key,
+    category_name varchar(100) not null,
+    college_code varchar(10) references college_master
 );
 
 create table staffmaster (
@@ -23,7 +41,9 @@ create table staffmaster (
     appl_no varchar(20) references staff_appl_master,
     college_code varchar(10) not null,
     user_code varchar(20),
+    dept_code varchar(20) references dept_master,
     desig_code varchar(20) references desig_master,
+    staffcategory varchar(20) references staffcategory_master,
     stftype varchar(30),
     IsResign varchar(1),
     resign varchar(1),

@@ -166,6 +166,10 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
             Session_User_Id = Convert.ToString(Session["UserCode"]);
 
             PrintMaster p = new PrintMaster();
+
+            bindcollege();
+            bindyear();
+            bindfilters();
         }
 
         // Any request carrying reload=reload re-reads the session values, whether or not it is a
@@ -192,6 +196,73 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
     public void clear_Print()
     {
         div2.Visible = false;
+    }
+    /// <summary>
+    /// Fills the college list, the session's college selected.
+    /// </summary>
+    public void bindcollege()
+    {
+        hat.Clear();
+        ddlcollege.DataSource = da.select_method("select college_code,college_name from college_master order by college_code", hat, "Text");
+        ddlcollege.DataTextField = "college_name";
+        ddlcollege.DataValueField = "college_code";
+        ddlcollege.DataBind();
+        ddlcollege.SelectedIndex = ddlcollege.Items.IndexOf(ddlcollege.Items.FindByValue(Convert.ToString(Session["collegecode"])));
+    }
+    /// <summary>
+    /// This year, selected, and the four before it.
+    /// </summary>
+    public void bindyear()
+    {
+        ddl_year.Items.Clear();
+        for (int year = DateTime.Now.Year; year > DateTime.Now.Year - 5; year--)
+        {
+            ddl_year.Items.Add(year.ToString());
+        }
+    }
+    /// <summary>
+    /// Fills the department, designation, staff category and staff type lists for the selected
+    /// college, nothing ticked and each caption back to "--Select--".
+    /// </summary>
+    public void bindfilters()
+    {
+        hat.Clear();
+        hat.Add("college_code", ddlcollege.SelectedValue);
+        bindlist(cbl_dept, cb_dept, txt_dept, "select dept_code,dept_name from dept_master where college_code=@college_code order by dept_name");
+        bindlist(cbl_desig, cb_desig, txt_desig, "select desig_code,desig_name from desig_master where college_code=@college_code order by desig_name");
+        bindlist(cbl_staffcat, cb_staffcat, txt_staffcat, "select category_code,category_name from staffcategory_master where college_code=@college_code order by category_name");
+        bindlist(cbl_stafftyp, cb_stafftyp, txt_stafftyp, "select distinct stftype from staffmaster where college_code=@college_code and stftype is not null order by stftype");
+    }
+    /// <summary>
+    /// Binds the list to the query's first column as value and its last as text.
+    /// </summary>
+    void bindlist(CheckBoxList cbl, CheckBox cb, TextBox txt, string query)
+    {
+        DataTable dt = da.select_method(query, hat, "Text").Tables[0];
+        cbl.DataSource = dt;
+        cbl.DataValueField = dt.Columns[0].ColumnName;
+        cbl.DataTextField = dt.Columns[dt.Columns.Count - 1].ColumnName;
+        cbl.DataBind();
+        cb.Checked = false;
+        txt.Text = "--Select--";
+    }
+    /// <summary>
+    /// " and column in(...)" over the ticked items of the list, each passed as a parameter;
+    /// empty when nothing is ticked.
+    /// </summary>
+    string selectedfilter(CheckBoxList cbl, string column)
+    {
+        string names = string.Empty;
+        foreach (ListItem item in cbl.Items)
+        {
+            if (item.Selected)
+            {
+                string name = "p" + hat.Count;
+                hat.Add(name, item.Value);
+                names += (names == "" ? "@" : ",@") + name;
+            }
+        }
+        return names == "" ? "" : " and " + column + " in(" + names + ")";
     }
     /// <summary>
     /// Handles selection in grdfinalsettlement. The grid is a PostBackTrigger, so this runs in a
@@ -381,7 +452,7 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
 
     protected void ddlcollege_Change(object sender, EventArgs e)
     {
-
+        bindfilters();
     }
 
     protected void ddl_mon_Change(object sender, EventArgs e)
@@ -517,12 +588,29 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
         }
     }
 
+    /// <summary>
+    /// Lists the selected college's staff who have not resigned, are unsettled and are not
+    /// Consulting, narrowed to the typed code and to the ticked items of each filter list.
+    /// </summary>
     protected void btngo_click(object sender, EventArgs e)
     {
         div1.Visible = false;
 
         div2.Visible = false;
 
+        hat.Clear();
+        hat.Add("college_code", ddlcollege.SelectedValue);
+        string filter = string.Empty;
+        if (txtstaffcode.Text.Trim() != "")
+        {
+            hat.Add("staff_code", txtstaffcode.Text.Trim());
+            filter = " and a.staff_code=@staff_code";
+        }
+        filter += selectedfilter(cbl_dept, "a.dept_code") + selectedfilter(cbl_desig, "a.desig_code") + selectedfilter(cbl_staffcat, "a.staffcategory") + selectedfilter(cbl_stafftyp, "a.stftype");
+        DataSet ds = da.select_method("select a.staff_code as stfCode,a.staff_name as stfName,d.dept_name as deptName,g.desig_name as desigName from staffmaster a join dept_master d on d.dept_code=a.dept_code join desig_master g on g.desig_code=a.desig_code where a.college_code=@college_code and isnull(a.IsResign,'0')='0' and isnull(a.resign,'0')='0' and a.settled=0 and a.stftype not in('Consulting')" + filter + " order by a.staff_code", hat, "Text");
+        grdfinalsettlement.DataSource = ds;
+        grdfinalsettlement.DataBind();
+        div1.Visible = ds.Tables[0].Rows.Count > 0;
     }
 
     protected void cb_dept_CheckedChanged(Object sende, EventArgs e)

@@ -79,6 +79,8 @@ public class Browser
         for (int i = 0; i < changes.Length; i += 2)
         {
             fields.Remove(Prefix + changes[i]);
+            // A ticked box sends its value attribute, as a browser does.
+            if (changes[i + 1] == "on") changes[i + 1] = Attribute(Input(changes[i]), "value") ?? "on";
             if (changes[i + 1] != null) fields[Prefix + changes[i]] = changes[i + 1];
         }
         fields["__EVENTTARGET"] = target == "" ? "" : Prefix + target;
@@ -86,15 +88,19 @@ public class Browser
         Send(Response.RequestMessage.RequestUri.AbsolutePath, fields);
     }
 
+    string Input(string id)
+    {
+        return Regex.Match(Html, "<input [^>]*name=\"" + Regex.Escape(Prefix + id) + "\"[^>]*>").Value;
+    }
+
     public string Value(string id)
     {
-        Match input = Regex.Match(Html, "<input [^>]*name=\"" + Regex.Escape(Prefix + id) + "\"[^>]*>");
-        return Attribute(input.Value, "value") ?? "";
+        return Attribute(Input(id), "value") ?? "";
     }
 
     public bool Checked(string id)
     {
-        return Attribute(Regex.Match(Html, "<input [^>]*name=\"" + Regex.Escape(Prefix + id) + "\"[^>]*>").Value, "checked") != null;
+        return Attribute(Input(id), "checked") != null;
     }
 
     /// <summary>The (value, text) items of a drop-down list or check box list.</summary>

@@ -28,9 +28,17 @@ public class SuggestionTests
     public void StaffCodeFillsNameAndDesignation()
     {
         var browser = new Browser();
+        browser.Post("", "btngo", "Go");
+        Assert.Contains("ctl00_MainContent_div1", browser.Html);
+        browser.Post("cbl_dept$0", "cbl_dept$0", "on");
+        browser.Post("cbl_dept$0", "cbl_dept$0", null);
+        Assert.Equal("", browser.Value("txt_dept"));
         browser.Post("txtstaffcode", "txtstaffcode", "S006");
         Assert.Equal("Farook", browser.Value("txtstaffname"));
         Assert.Equal("Professor", browser.Value("txt_desig"));
+        // The staff list is hidden and the emptied caption is back to "--Select--".
+        Assert.DoesNotContain("ctl00_MainContent_div1", browser.Html);
+        Assert.Equal("--Select--", browser.Value("txt_dept"));
     }
 
     [Fact]
