@@ -330,12 +330,10 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
         {
             e.Row.Attributes["style"] = "height: 45px; position: absolute;";
         }
-        // Runs for every row type, header included. Cell 1 is removed, so the old cell 2 becomes
-        // cell 1, and cell 0 is given rowspan 2. Any row with a single cell is left unchanged.
+        // Runs for every row type, header included: cell 0 takes the header colour. Every cell,
+        // the Staff Code cell included, stays in its row. Any row with a single cell is left unchanged.
         if (e.Row.Cells.Count > 1)
         {
-            e.Row.Cells.RemoveAt(1);
-            e.Row.Cells[0].Attributes.Add("rowspan", "2");
             e.Row.Cells[0].BackColor = Color.FromArgb(12, 166, 202);
         }
 
@@ -350,6 +348,8 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
         {
             e.Row.Attributes.Add("onmouseover", "this.style.cursor='hand';this.style.textDecoration='none';");
             e.Row.Attributes.Add("onmouseout", "this.style.textDecoration='none';");
+            // A click on the row selects it, as the grid's own Select command would.
+            e.Row.Attributes.Add("onclick", Page.ClientScript.GetPostBackEventReference(grdfinalsettlement, "Select$" + e.Row.RowIndex));
 
         }
 
