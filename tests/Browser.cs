@@ -80,8 +80,8 @@ public class Browser
         {
             fields.Remove(Prefix + changes[i]);
             // A ticked box sends its value attribute, as a browser does.
-            if (changes[i + 1] == "on") changes[i + 1] = Attribute(Input(changes[i]), "value") ?? "on";
-            if (changes[i + 1] != null) fields[Prefix + changes[i]] = changes[i + 1];
+            string value = changes[i + 1] == "on" ? Attribute(Input(changes[i]), "value") ?? "on" : changes[i + 1];
+            if (value != null) fields[Prefix + changes[i]] = value;
         }
         fields["__EVENTTARGET"] = target == "" ? "" : Prefix + target;
         fields["__EVENTARGUMENT"] = argument;
@@ -103,7 +103,7 @@ public class Browser
         return Attribute(Input(id), "checked") != null;
     }
 
-    /// <summary>The (value, text) items of a drop-down list or check box list.</summary>
+    /// <summary>The "value=text" items of a drop-down list, or the texts of a check box list.</summary>
     public string[] Items(string id)
     {
         string clientId = "ctl00_MainContent_" + id;

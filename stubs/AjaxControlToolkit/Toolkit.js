@@ -61,7 +61,7 @@ var act = act || {
             act.under(panel, box);
         }
         box.onclick = function (e) {
-            for (var other in act.open) act.hide(other);
+            act.hideAll();
             act.open[o.popup] = true;
             place();
             e.stopPropagation();
@@ -70,7 +70,7 @@ var act = act || {
         place();
         if (!act.clickHides) {
             act.clickHides = true;
-            document.addEventListener('click', function () { for (var other in act.open) act.hide(other); });
+            document.addEventListener('click', act.hideAll);
         }
     },
 
@@ -83,10 +83,13 @@ var act = act || {
         element.style.top = at.bottom - origin.top + 'px';
     },
 
-    hide: function (id) {
-        var panel = document.getElementById(id);
-        if (panel) panel.style.display = 'none';
-        delete act.open[id];
+    // Hides every open popup panel.
+    hideAll: function () {
+        for (var id in act.open) {
+            var panel = document.getElementById(id);
+            if (panel) panel.style.display = 'none';
+            delete act.open[id];
+        }
     },
 
     // Whether the filtered box takes character c: never one of o.invalid; otherwise one of the
