@@ -357,7 +357,7 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
 
     }
     /// <summary>
-    /// Does the same cell removal and rowspan as OnRowCreated, here for grdgenfinalset.
+    /// Does the same as OnRowCreated, here for grdgenfinalset.
     /// </summary>
     protected void OnRowCreated_finalsettlement(object sender, GridViewRowEventArgs e)
     {
@@ -367,8 +367,6 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
         }
         if (e.Row.Cells.Count > 1)
         {
-            e.Row.Cells.RemoveAt(1);
-            e.Row.Cells[0].Attributes.Add("rowspan", "2");
             e.Row.Cells[0].BackColor = Color.FromArgb(12, 166, 202);
         }
 
@@ -480,9 +478,9 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
         DataSet getname = new DataSet();
         if (!string.IsNullOrEmpty(singlestaffcode.Trim()))
         {
-            // This lookup matches only Consulting staff, which the suggestion list leaves out. If
-            // several rows come back, the first one is used.
-            getname = da.select_method("select staff_name,desig_name from staffmaster a, desig_master b,stafftrans c where a.staff_code  = '" + singlestaffcode.Replace("'", "''") + "' and a.desig_code=b.desig_code and a.staff_code=c.staff_code and stftype='Consulting'", hat, "Text");
+            // Like the suggestion list, this lookup leaves Consulting staff out. If several rows
+            // come back, the first one is used.
+            getname = da.select_method("select staff_name,desig_name from staffmaster a, desig_master b,stafftrans c where a.staff_code  = '" + singlestaffcode.Replace("'", "''") + "' and a.desig_code=b.desig_code and a.staff_code=c.staff_code and stftype not in('Consulting')", hat, "Text");
             // When nothing matches, the name and designation boxes keep their earlier text.
             if (getname.Tables[0].Rows.Count > 0)
             {
@@ -575,9 +573,9 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
         DataSet getname = new DataSet();
         if (!string.IsNullOrEmpty(singlestaffname.Trim()))
         {
-            // An exact name match, limited to Consulting staff. When names repeat, the first
-            // returned row wins.
-            getname = da.select_method("select a.staff_code,desig_name from staffmaster a, desig_master b,stafftrans c where a.staff_name  = '" + singlestaffname.Replace("'", "''") + "' and a.desig_code=b.desig_code and a.staff_code=c.staff_code and stftype='Consulting'", hat, "Text");
+            // An exact name match, Consulting staff left out as in the suggestion list. When names
+            // repeat, the first returned row wins.
+            getname = da.select_method("select a.staff_code,desig_name from staffmaster a, desig_master b,stafftrans c where a.staff_name  = '" + singlestaffname.Replace("'", "''") + "' and a.desig_code=b.desig_code and a.staff_code=c.staff_code and stftype not in('Consulting')", hat, "Text");
             if (getname.Tables[0].Rows.Count > 0)
             {
                 txtstaffcode.Text = getname.Tables[0].Rows[0]["staff_code"].ToString();
@@ -804,13 +802,15 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
     {
         try
         {
-            // Exports grdgenfinalset under the name typed in the report box. Any exception is
-            // caught and dropped, so a failed export shows the user nothing.
+            // Exports grdgenfinalset under the name typed in the report box. A failed export
+            // shows its error in the report name warning.
             d2.printexcelreport(grdgenfinalset, txtexcelname1.Text);
         }
 
-        catch (Exception)
+        catch (Exception ex)
         {
+            lbl_norec1.Text = ex.Message;
+            lbl_norec1.Visible = true;
         }
     }
 }

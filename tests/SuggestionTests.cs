@@ -33,9 +33,9 @@ public class SuggestionTests
         browser.Post("cbl_dept$0", "cbl_dept$0", "on");
         browser.Post("cbl_dept$0", "cbl_dept$0", null);
         Assert.Equal("", browser.Value("txt_dept"));
-        browser.Post("txtstaffcode", "txtstaffcode", "S006");
-        Assert.Equal("Farook", browser.Value("txtstaffname"));
-        Assert.Equal("Professor", browser.Value("txt_desig"));
+        browser.Post("txtstaffcode", "txtstaffcode", "S002");
+        Assert.Equal("Bala", browser.Value("txtstaffname"));
+        Assert.Equal("Lecturer", browser.Value("txt_desig"));
         // The staff list is hidden and the emptied caption is back to "--Select--".
         Assert.DoesNotContain("ctl00_MainContent_div1", browser.Html);
         Assert.Equal("--Select--", browser.Value("txt_dept"));
@@ -45,16 +45,17 @@ public class SuggestionTests
     public void StaffNameFillsCodeAndDesignation()
     {
         var browser = new Browser();
-        browser.Post("txtstaffname", "txtstaffname", "Farook");
-        Assert.Equal("S006", browser.Value("txtstaffcode"));
+        browser.Post("txtstaffname", "txtstaffname", "Anand");
+        Assert.Equal("S001", browser.Value("txtstaffcode"));
         Assert.Equal("Professor", browser.Value("txt_desig"));
     }
 
     [Fact]
-    public void LookupOfNobodyOrAnEmptyBoxKeepsTheOtherBoxes()
+    public void LookupOfConsultingStaffOrAnEmptyBoxKeepsTheOtherBoxes()
     {
+        // Consulting staff are left out of the lookups, as of the suggestions.
         var browser = new Browser();
-        browser.Post("txtstaffcode", "txtstaffcode", "S001", "txtstaffname", "Someone");
+        browser.Post("txtstaffcode", "txtstaffcode", "S006", "txtstaffname", "Someone");
         Assert.Equal("Someone", browser.Value("txtstaffname"));
         Assert.Equal("--Select--", browser.Value("txt_desig"));
         browser.Post("txtstaffname", "txtstaffname", "", "txtstaffcode", "X9");
