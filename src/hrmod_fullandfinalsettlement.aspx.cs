@@ -611,7 +611,7 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
         div1.Visible = ds.Tables[0].Rows.Count > 0;
     }
 
-    protected void cb_dept_CheckedChanged(Object sende, EventArgs e)
+    protected void cb_dept_CheckedChanged(Object sender, EventArgs e)
     {
         if (cb_dept.Checked == true)
         {
@@ -663,7 +663,7 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
         }
     }
 
-    protected void cb_desig_CheckedChanged(Object sende, EventArgs e)
+    protected void cb_desig_CheckedChanged(Object sender, EventArgs e)
     {
         if (cb_desig.Checked == true)
         {
@@ -708,7 +708,7 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
         }
     }
 
-    protected void cb_staffcat_CheckedChanged(Object sende, EventArgs e)
+    protected void cb_staffcat_CheckedChanged(Object sender, EventArgs e)
     {
         if (cb_staffcat.Checked == true)
         {
@@ -754,7 +754,7 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
 
     }
 
-    protected void cb_stafftyp_CheckedChanged(Object sende, EventArgs e)
+    protected void cb_stafftyp_CheckedChanged(Object sender, EventArgs e)
     {
         if (cb_stafftyp.Checked == true)
         {
