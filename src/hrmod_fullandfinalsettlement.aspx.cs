@@ -76,7 +76,7 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
         // all.
         if (singleuser == "False")
         {
-            if (group_user.ToString().Trim() != "" && group_user.ToString().Trim() != "0")
+            if (group_user.Trim() != "" && group_user.Trim() != "0")
             {
                 sqlstr = "and H.user_code in('" + group_user + "')";
             }
@@ -119,7 +119,7 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
 
         if (singleuser == "False")
         {
-            if (group_user.ToString().Trim() != "" && group_user.ToString().Trim() != "0")
+            if (group_user.Trim() != "" && group_user.Trim() != "0")
             {
                 sqlstr = "and H.user_code in('" + group_user + "')";
             }
@@ -291,7 +291,7 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
 
             SelectedGridCellIndex.Value = grdfinalsettlement.SelectedRow.RowIndex.ToString();
 
-            int rowindex = Convert.ToInt32(grdfinalsettlement.SelectedRow.RowIndex);
+            int rowindex = grdfinalsettlement.SelectedRow.RowIndex;
 
             Label lblstcode = (Label)grdfinalsettlement.Rows[rowindex].FindControl("stfcode");
             Label lblstname = (Label)grdfinalsettlement.Rows[rowindex].FindControl("stfname");
@@ -412,7 +412,7 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
 
             SelectedGridCellIndex.Value = grdgenfinalset.SelectedRow.RowIndex.ToString();
 
-            int rowindex = Convert.ToInt32(grdgenfinalset.SelectedRow.RowIndex);
+            int rowindex = grdgenfinalset.SelectedRow.RowIndex;
 
             Label lblstcode = (Label)grdgenfinalset.Rows[rowindex].FindControl("stfcode");
             Label lblstname = (Label)grdgenfinalset.Rows[rowindex].FindControl("stffname");
