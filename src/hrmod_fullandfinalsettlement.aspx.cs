@@ -315,10 +315,9 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
             Session["staff_code"] = staffcode;
             Session["deptname"] = deptname;
             Session["designame"] = designame;
-            string url = string.Empty;
             // Month and year come from the dropdowns as they were at selection time. The staff
             // code is placed in the query string as it is.
-            url = "fullandfinalsettlementprint.aspx?staffCode=" + staffcode + "&month=" + selectedMonth + "&year=" + selectedYear + "";
+            string url = "fullandfinalsettlementprint.aspx?staffCode=" + staffcode + "&month=" + selectedMonth + "&year=" + selectedYear;
 
             Response.Redirect(url);
         }
@@ -441,8 +440,7 @@ public partial class fullandfinalsettlement : System.Web.UI.Page
             Session["deptname"] = department;
             Session["designame"] = designation;
             Session["stafftype"] = stafftype;
-            string url = string.Empty;
-            url = "fullandfinalsettlementprint.aspx?staffCode=" + staffcode + "&month=" + selectedMonth + "&year=" + selectedYear + "";
+            string url = "fullandfinalsettlementprint.aspx?staffCode=" + staffcode + "&month=" + selectedMonth + "&year=" + selectedYear;
             Response.Redirect(url);
         }
     }
